@@ -1,0 +1,71 @@
+using System.Collections.Generic;
+
+namespace AutoTabber
+{
+    public class ContainerBuilder
+    {
+        private readonly ContainerFinder _containerFinder;
+
+        public ContainerBuilder(ContainerFinder containerFinder)
+        {
+            _containerFinder = containerFinder;
+        }
+
+        public IEnumerable<string> GetContentOfMainContainer(List<string> content)
+        {
+            var foundSourceContainer = false;
+
+            var sourceContainerContent = new List<string>();
+            // Starts with no type; the type is set from the first line that matches a container
+            // open tag.
+            var sourceContainer = new Container(ContainerTypes.None, true, content);
+
+            foreach (var line in content)
+            {
+                if (!foundSourceContainer)
+                {
+                    var trimmedLine = line.Trim();
+                    // Only the first container open tag starts capture; later container tags are
+                    // copied as ordinary lines.
+                    if (_containerFinder.LineIsOpenTag(trimmedLine))
+                    {
+                        sourceContainerContent.Add(line);
+                        sourceContainer.ContainerType = ContainerTypes.DetermineContainerType(line);
+                        // Takes the last line in the file holding the matching close tag, so
+                        // nested containers of the same type stay inside the capture.
+                        sourceContainer.EndTagIndex =
+                            content.FindLastIndex(
+                                x => x.Contains(string.Format("</{0}>", sourceContainer.ContainerType)));
+                        foundSourceContainer = true;
+                    }
+                }
+
+                else if (foundSourceContainer)
+                {
+                    // A nested open tag is added here and again below, so it appears twice in the
+                    // result.
+                    if (_containerFinder.LineIsOpenTag(line))
+                    {
+                        sourceContainerContent.Add(line);
+                    }
+
+                    // IndexOf returns the first equal line, so a repeated closing line can miss
+                    // the end index and capture runs to the file's end.
+                    var lineIndexNumber = content.IndexOf(line);
+                    if (_containerFinder.LineIsClosingTag(line) && sourceContainer.EndTagIndex == lineIndexNumber)
+                    {
+                        sourceContainerContent.Add(line);
+                        foundSourceContainer = false;
+
+                        // Skip the add below so the closing line is added once.
+                        continue;
+                    }
+
+                    sourceContainerContent.Add(line);
+                }
+            }
+
+            return sourceContainerContent;
+        }
+    }
+}

@@ -1,0 +1,44 @@
+using System;
+using Bootstrap;
+using Bootstrap.Ninject;
+using CommandLine;
+using Ninject;
+
+namespace AutoTabber
+{
+    internal class Program
+    {
+        private static void Main(string[] args)
+        {
+            // The bootstrapper must start before its container can be cast to the Ninject kernel.
+            Bootstrapper.With.Ninject().Start();
+
+            IKernel kernel = (IKernel) Bootstrapper.Container;
+            kernel.Bind<IViewFactory>().To<ViewFactory>();
+
+            Parser.Default.ParseArguments<Options>(args)
+                .MapResult(options =>
+                    {
+                        // Bound before Runner is resolved so Runner's constructor receives the
+                        // parsed options.
+                        kernel.Bind<Options>().ToConstant(options).InSingletonScope();
+                        var runner = kernel.Get<Runner>();
+
+                        runner.Run();
+
+                        return 0;
+                    },
+                    errors =>
+                    {
+                        foreach (var error in errors)
+                        {
+                            Console.WriteLine(error.Tag);
+                        }
+
+                        // The return code is not passed out of Main, so the process exit code
+                        // stays 0.
+                        return -1;
+                    });
+        }
+    }
+}
