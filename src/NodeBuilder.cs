@@ -61,8 +61,9 @@ namespace AutoTabber
         private bool IsContentControlOpenTag(string line)
         {
             // Rejects any line with a slash, so a self-closing control on one line is never
-            // collected.
-            return line.TrimStart().StartsWith("<") && !IsGridOrRowDefinition(line) && !line.Contains("/");
+            // collected; the container's own open tag is not a control.
+            return line.TrimStart().StartsWith("<") && !IsGridOrRowDefinition(line) && !line.Contains("/") &&
+                   !_runner._containerFinder.LineIsOpenTag(line.Trim());
         }
 
         private bool IsGridOrRowDefinition(string line)

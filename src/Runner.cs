@@ -23,8 +23,7 @@ namespace AutoTabber
             _viewFactory = viewFactory;
             _containerFinder = new ContainerFinder();
             _containerBuilder = new ContainerBuilder(_containerFinder);
-            // Passing this is needed because NodeBuilder takes a Runner, but NodeBuilder never
-            // uses it.
+            // NodeBuilder reads the Runner's ContainerFinder to tell the container's open tag.
             _nodeBuilder = new NodeBuilder(this);
         }
 
@@ -67,6 +66,13 @@ namespace AutoTabber
             List<List<string>> orderedXaml, View viewFile)
         {
             var orderedContent = ConcatOrderedXaml(orderedXaml);
+
+            // The container's lines of no control stay: all before the ordered controls but its
+            // closing line, which follows them.
+            var containerLines = new List<string>(unorderedXaml);
+            orderedContent.ForEach(line => containerLines.Remove(line));
+            orderedContent.InsertRange(0, containerLines.SkipLast(1));
+            orderedContent.AddRange(containerLines.TakeLast(1));
 
             var strippedXaml = RemoveOldContainer(originalContent, unorderedXaml);
             var insertedContainerCode = InsertOrderedContainer(strippedXaml, orderedContent);

@@ -7,9 +7,8 @@ namespace AutoTabber
     {
         public View Create(string filePath)
         {
-            // Splits on backslash only, so forward-slash paths yield one segment and the fixed
-            // indexes below throw.
-            var splitPath = filePath.Split('\\', '\\');
+            // Splits on either separator, so Windows and Unix paths give the same segments.
+            var splitPath = filePath.Split('\\', '/');
             var fileName = GetFileName(filePath);
             var projectName = GetProjectName(splitPath);
             var entityName = GetEntityName(splitPath);

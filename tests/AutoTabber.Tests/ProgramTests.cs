@@ -32,5 +32,30 @@ namespace AutoTabber.Tests
 
             Assert.Equal(new[] { "MissingRequiredOptionError", "MissingRequiredOptionError" }, lines);
         }
+
+        [Fact]
+        public void RunBacksUpEachViewAndWritesItsControlsDownEachColumn()
+        {
+            var project = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName(), "Project");
+            var backup = Path.Combine(project, "..", "backup");
+            string[] Control(string name, int row, int column) =>
+                new[] { $"        <TextBox x:Name=\"{name}\"", $"                 Grid.Row=\"{row}\"", $"                 Grid.Column=\"{column}\" />" };
+            var head = new[] { "<UserControl x:Class=\"Demo.CustomerView\"", "             xmlns=\"x\">", "    <Grid>",
+                "        <Grid.RowDefinitions>", "            <RowDefinition Height=\"Auto\" />", "        </Grid.RowDefinitions>" };
+            var tail = new[] { "    </Grid>", "</UserControl>" };
+            var original = head.Append("").Concat(Control("City", 0, 1)).Concat(Control("Surname", 1, 0))
+                .Concat(Control("FirstName", 0, 0)).Concat(tail).ToArray();
+            Directory.CreateDirectory(Path.Combine(project, "Views"));
+            File.WriteAllLines(Path.Combine(project, "Views", "CustomerView.xaml"), original);
+            File.WriteAllLines(Path.Combine(project, "App.xaml"), original);
+
+            RunMain("-p", project, "-d", backup);
+
+            Assert.Equal(original, File.ReadAllLines(Path.Combine(backup, "CustomerView.Original.xaml")));
+            Assert.Equal(new[] { "CustomerView.Original.xaml" }, Directory.GetFiles(backup).Select(Path.GetFileName));
+            var ordered = head.Concat(Control("FirstName", 0, 0)).Concat(Control("Surname", 1, 0))
+                .Concat(Control("City", 0, 1)).Concat(tail);
+            Assert.Equal(ordered, File.ReadAllLines(Path.GetFullPath(@"D:\TEMP\OrderedXamlFiles\CustomerView.xaml")));
+        }
     }
 }
