@@ -35,7 +35,7 @@ namespace AutoTabber
 
         public static string GetCloseTagFromOpenTag(string openTag)
         {
-            return null;
+            return string.Format("</{0}>", DetermineContainerType(openTag).Trim());
         }
 
         #region Container Strings

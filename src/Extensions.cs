@@ -3,8 +3,7 @@ namespace AutoTabber
     public static class Extensions
     {
         /// <summary>
-        /// Returns null for every input, since GetCloseTagFromOpenTag returns null; an unknown tag
-        /// throws first.
+        /// Returns the closing tag of the container the open tag names; an unknown tag throws.
         /// </summary>
         public static string ConvertToCloseTag(this string s)
         {

@@ -61,5 +61,15 @@ namespace AutoTabber.Tests
             Assert.Equal(("Proj", "Customer", "CustomerView"), (view.ProjectName, view.Entity, view.FileName));
             Assert.Throws<IndexOutOfRangeException>(() => factory.Create("/src/CustomerView.xaml"));
         }
+
+        [Fact]
+        public void ConvertToCloseTagClosesEachContainerAndThrowsOnOthers()
+        {
+            Assert.Equal("</Grid>", "<Grid>".ConvertToCloseTag());
+            Assert.Equal("</StackPanel>", "    <StackPanel Orientation=\"Horizontal\">".ConvertToCloseTag());
+            Assert.Equal("</DockPanel>", "<DockPanel>".ConvertToCloseTag());
+            Assert.Equal("Container Does Not Exist",
+                Assert.Throws<NullReferenceException>(() => "<Border>".ConvertToCloseTag()).Message);
+        }
     }
 }
