@@ -19,9 +19,12 @@ namespace AutoTabber
             // Starts with no type; the type is set from the first line that matches a container
             // open tag.
             var sourceContainer = new Container(ContainerTypes.None, true, content);
+            // Counts the lines as they pass, so a repeated closing line is told by its place.
+            var lineIndexNumber = -1;
 
             foreach (var line in content)
             {
+                lineIndexNumber++;
                 if (!foundSourceContainer)
                 {
                     var trimmedLine = line.Trim();
@@ -35,23 +38,20 @@ namespace AutoTabber
                         // nested containers of the same type stay inside the capture.
                         sourceContainer.EndTagIndex =
                             content.FindLastIndex(
-                                x => x.Contains(string.Format("</{0}>", sourceContainer.ContainerType)));
+                                x => x.Contains(ContainerTypes.GetCloseTagFromOpenTag(sourceContainer.ContainerType)));
                         foundSourceContainer = true;
                     }
                 }
 
                 else if (foundSourceContainer)
                 {
-                    // A nested open tag is added here and again below, so it appears twice in the
-                    // result.
+                    // A nested open tag is added here, and the add below is skipped so it appears once.
                     if (_containerFinder.LineIsOpenTag(line))
                     {
                         sourceContainerContent.Add(line);
+                        continue;
                     }
 
-                    // IndexOf returns the first equal line, so a repeated closing line can miss
-                    // the end index and capture runs to the file's end.
-                    var lineIndexNumber = content.IndexOf(line);
                     if (_containerFinder.LineIsClosingTag(line) && sourceContainer.EndTagIndex == lineIndexNumber)
                     {
                         sourceContainerContent.Add(line);

@@ -6,7 +6,8 @@ namespace AutoTabber
     {
         /// <summary>
         /// True when the line is a substring of any Grid, StackPanel or DockPanel open tag variant,
-        /// so a line such as "&lt;Grid" matches but "&lt;Grid Margin=..." does not.
+        /// or starts with the variant that ends in a space, so "&lt;Grid" and "&lt;Grid Margin=..."
+        /// both match.
         /// </summary>
         public bool LineIsOpenTag(string line)
         {
@@ -23,28 +24,29 @@ namespace AutoTabber
         private static bool CheckAgainstDockPanelContainerOpenTagVariations(string line)
         {
             var openTags = DockPanelContainerTypes._openTagVariations.Select(x => x.Description).ToList();
-            return openTags.Any(x => x.Contains(line));
+            return openTags.Any(x => x.Contains(line) || x.EndsWith(" ") && line.StartsWith(x));
         }
 
         private static bool CheckAgainstStackPanelContainerOpenTagVariations(string line)
         {
             var openTags = StackPanelContainerTypes._openTagVariations.Select(x => x.Description).ToList();
-            return openTags.Any(x => x.Contains(line));
+            return openTags.Any(x => x.Contains(line) || x.EndsWith(" ") && line.StartsWith(x));
         }
 
         private static bool CheckAgainstGridContainerOpenTagVariations(string line)
         {
             var openTags = GridContainerTypes._openTagVariations.Select(x => x.Description).ToList();
-            return openTags.Any(x => x.Contains(line));
+            return openTags.Any(x => x.Contains(line) || x.EndsWith(" ") && line.StartsWith(x));
         }
 
         /// <summary>
-        /// Only the Grid closing tag is recognised; StackPanel and DockPanel close lines never
-        /// count as closing.
+        /// True when the line holds a Grid, StackPanel or DockPanel closing tag.
         /// </summary>
         public bool LineIsClosingTag(string line)
         {
-            return line.Contains(GridContainerTypes.closingTag.Description);
+            return line.Contains(GridContainerTypes.closingTag.Description) ||
+                   line.Contains(StackPanelContainerTypes.closingTag.Description) ||
+                   line.Contains(DockPanelContainerTypes.closingTag.Description);
         }
     }
 }

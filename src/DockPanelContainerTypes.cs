@@ -3,7 +3,7 @@ using System.Collections.Generic;
 namespace AutoTabber
 {
     /// <summary>
-    /// Its open tag variants hold StackPanel strings, so DockPanel checks match StackPanel tags.
+    /// Fixed set of DockPanel tag strings; the three open variants are matched by ContainerFinder.
     /// </summary>
     public class DockPanelContainerTypes
     {
@@ -16,9 +16,10 @@ namespace AutoTabber
         public int Id { get; set; }
         public string Description { get; set; }
 
-        private static readonly DockPanelContainerTypes openTagOne = new DockPanelContainerTypes(1, "<StackPanel");
-        private static readonly DockPanelContainerTypes openTagTwo = new DockPanelContainerTypes(2, "<StackPanel>");
-        private static readonly DockPanelContainerTypes openTagThree = new DockPanelContainerTypes(3, "<StackPanel ");
+        private static readonly DockPanelContainerTypes openTagOne = new DockPanelContainerTypes(1, "<DockPanel");
+        private static readonly DockPanelContainerTypes openTagTwo = new DockPanelContainerTypes(2, "<DockPanel>");
+        private static readonly DockPanelContainerTypes openTagThree = new DockPanelContainerTypes(3, "<DockPanel ");
+        public static readonly DockPanelContainerTypes closingTag = new DockPanelContainerTypes(4, "</DockPanel>");
 
         /// <summary>
         /// Read by ContainerFinder when matching DockPanel open tags.

@@ -41,17 +41,18 @@ namespace AutoTabber
         {
             if (NodeContent == null) throw new NullReferenceException("Node is Empty.");
 
-            // Span attributes are excluded so Grid.ColumnSpan="2" is not read as the column.
+            // Only Grid.Column itself matches, so Grid.ColumnSpan="2" is not read as the column.
+            var gridColumn = new Regex(@"Grid\.Column\W+(\d+)");
             var indexOfGridColumn =
                 NodeContent.FindIndex(
-                    x => x.Contains("Grid.Column") && !x.Contains("ColumnSpan"));
+                    x => gridColumn.IsMatch(x));
 
-            // With no Grid.Column line FindIndex gives -1 and the indexer throws; a control must
-            // carry both attributes.
+            // With no Grid.Column line the control stands in column 0, as WPF places it.
+            if (indexOfGridColumn < 0) return 0;
             var lineGridColumn = NodeContent[indexOfGridColumn];
-            // Takes the first run of digits, e.g. Grid.Column="3" gives 3; with two attributes on
-            // one line it may take the other's number.
-            var columnNumber = Regex.Match(lineGridColumn, @"\d+").Value;
+            // Takes the attribute's own number, e.g. Grid.Column="3" gives 3, whatever else stands
+            // on the line.
+            var columnNumber = gridColumn.Match(lineGridColumn).Groups[1].Value;
             return int.Parse(columnNumber);
         }
 
@@ -59,11 +60,13 @@ namespace AutoTabber
         {
             if (NodeContent == null) throw new NullReferenceException("Node is Empty.");
 
+            var gridRow = new Regex(@"Grid\.Row\W+(\d+)");
             var indexOfGridRow =
-                NodeContent.FindIndex(x => x.Contains("Grid.Row") && !x.Contains("RowSpan"));
+                NodeContent.FindIndex(x => gridRow.IsMatch(x));
 
+            if (indexOfGridRow < 0) return 0;
             var lineInRow = NodeContent[indexOfGridRow];
-            var rowNumber = Regex.Match(lineInRow, @"\d+").Value;
+            var rowNumber = gridRow.Match(lineInRow).Groups[1].Value;
             return int.Parse(rowNumber);
         }
 

@@ -1,5 +1,7 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
+using System.Text.RegularExpressions;
 
 namespace AutoTabber
 {
@@ -13,22 +15,25 @@ namespace AutoTabber
         }
 
         /// <summary>
-        /// Groups each child control's lines by its (row, column) pair; two controls in the same
-        /// cell make Add throw.
+        /// Groups each child control's lines by its (row, column) pair; controls in the same cell
+        /// are kept together in the file's order.
         /// </summary>
         public Dictionary<Tuple<int, int>, List<string>> FindXamlNodes(IEnumerable<string> sourceContainerContent)
         {
             var tempNodeHolder = false;
+            var openTags = 0;
 
             var nodeContent = new List<string>();
             var xamlDictionary = new Dictionary<Tuple<int, int>, List<string>>();
 
-            foreach (var line in sourceContainerContent)
+            // The first line is the container's own open tag, which is not a control.
+            foreach (var line in sourceContainerContent.Skip(1))
             {
                 if (!tempNodeHolder)
                     if (IsContentControlOpenTag(line))
                     {
                         nodeContent.Add(line);
+                        openTags = CountOpenedLessClosedTags(line);
                         tempNodeHolder = true;
 
                         continue;
@@ -37,17 +42,20 @@ namespace AutoTabber
                 if (tempNodeHolder)
                 {
                     nodeContent.Add(line);
-                    var trimmedLine = line.Trim();
+                    openTags += CountOpenedLessClosedTags(line);
 
-                    // A node ends at its first line starting with "</" or ending "/>", so a
-                    // control with nested children is cut at the first child's end.
-                    if (trimmedLine.StartsWith("</") || trimmedLine.EndsWith("/>"))
+                    // A node ends where the tags it opened are all closed, so a control keeps its
+                    // nested children.
+                    if (openTags == 0)
                     {
                         // Copied because nodeContent is cleared and reused for the next control.
                         var nodeEntry = new List<string>(nodeContent);
                         var node = new Node(nodeEntry);
 
-                        xamlDictionary.Add(node.RowColumnPair, node.NodeContent);
+                        if (xamlDictionary.ContainsKey(node.RowColumnPair))
+                            xamlDictionary[node.RowColumnPair].AddRange(node.NodeContent);
+                        else
+                            xamlDictionary.Add(node.RowColumnPair, node.NodeContent);
 
                         nodeContent.Clear();
                         tempNodeHolder = false;
@@ -61,9 +69,14 @@ namespace AutoTabber
         private bool IsContentControlOpenTag(string line)
         {
             // Rejects any line with a slash, so a self-closing control on one line is never
-            // collected; the container's own open tag is not a control.
+            // collected; a comment is not a control.
             return line.TrimStart().StartsWith("<") && !IsGridOrRowDefinition(line) && !line.Contains("/") &&
-                   !_runner._containerFinder.LineIsOpenTag(line.Trim());
+                   !line.TrimStart().StartsWith("<!--");
+        }
+
+        private static int CountOpenedLessClosedTags(string line)
+        {
+            return Regex.Matches(line, "<[^/!]").Count - Regex.Matches(line, "</|/>").Count;
         }
 
         private bool IsGridOrRowDefinition(string line)

@@ -8,7 +8,7 @@ namespace AutoTabber
 {
     internal class Program
     {
-        private static void Main(string[] args)
+        private static int Main(string[] args)
         {
             // The bootstrapper must start before its container can be cast to the Ninject kernel.
             Bootstrapper.With.Ninject().Start();
@@ -16,7 +16,7 @@ namespace AutoTabber
             IKernel kernel = (IKernel) Bootstrapper.Container;
             kernel.Bind<IViewFactory>().To<ViewFactory>();
 
-            Parser.Default.ParseArguments<Options>(args)
+            return Parser.Default.ParseArguments<Options>(args)
                 .MapResult(options =>
                     {
                         // Bound before Runner is resolved so Runner's constructor receives the
@@ -35,8 +35,7 @@ namespace AutoTabber
                             Console.WriteLine(error.Tag);
                         }
 
-                        // The return code is not passed out of Main, so the process exit code
-                        // stays 0.
+                        // Main returns this code, so the process exits with it.
                         return -1;
                     });
         }

@@ -23,7 +23,8 @@ namespace AutoTabber
             _viewFactory = viewFactory;
             _containerFinder = new ContainerFinder();
             _containerBuilder = new ContainerBuilder(_containerFinder);
-            // NodeBuilder reads the Runner's ContainerFinder to tell the container's open tag.
+            // Passing this is needed because NodeBuilder takes a Runner, but NodeBuilder never
+            // uses it.
             _nodeBuilder = new NodeBuilder(this);
         }
 
@@ -77,10 +78,8 @@ namespace AutoTabber
             var strippedXaml = RemoveOldContainer(originalContent, unorderedXaml);
             var insertedContainerCode = InsertOrderedContainer(strippedXaml, orderedContent);
 
-            // Output always goes to this fixed folder, not the options; it must exist or the write
-            // throws.
-            var f =
-                Path.GetFullPath(@"D:\TEMP\OrderedXamlFiles\" + viewFile.FileName + ".xaml");
+            // The view is written again in place; its original is kept in the backup folder.
+            var f = viewFile.FilePath;
 
             File.WriteAllLines(f, insertedContainerCode);
         }
@@ -125,11 +124,12 @@ namespace AutoTabber
 
         private List<string> RemoveOldContainer(List<string> originalContent, List<string> unorderedXaml)
         {
+            // The container's lines stand together from its open tag on, so each is removed from
+            // there and an equal line elsewhere in the file stays.
+            var containerStart = originalContent.IndexOf(unorderedXaml.FirstOrDefault());
             foreach (var line in unorderedXaml)
             {
-                // Removes the first equal line each time, so identical lines elsewhere in the file
-                // can be removed in place of container lines.
-                originalContent.Remove(line);
+                originalContent.RemoveAt(originalContent.IndexOf(line, containerStart));
             }
 
             // originalContent itself has also been changed by the removals.

@@ -16,6 +16,7 @@ namespace AutoTabber
         public static readonly StackPanelContainerTypes openTagOne = new StackPanelContainerTypes(1, "<StackPanel");
         public static readonly StackPanelContainerTypes openTagTwo = new StackPanelContainerTypes(2, "<StackPanel>");
         public static readonly StackPanelContainerTypes openTagThree = new StackPanelContainerTypes(3, "<StackPanel ");
+        public static readonly StackPanelContainerTypes closingTag = new StackPanelContainerTypes(4, "</StackPanel>");
 
         public static List<StackPanelContainerTypes> _openTagVariations = new List<StackPanelContainerTypes>
         {

@@ -21,13 +21,13 @@ namespace AutoTabber
             // Entity is read only for paths containing a Maintenance segment, taken from segment
             // 5.
             if (!splitPath.Contains("Maintenance")) return null;
-            return splitPath[5];
+            return splitPath.ElementAtOrDefault(5);
         }
 
         private string GetProjectName(string[] splitPath)
         {
-            // Segment 3 of the path, e.g. C:\a\b\Proj\... gives Proj; shorter paths throw.
-            return splitPath[3];
+            // Segment 3 of the path, e.g. C:\a\b\Proj\... gives Proj; shorter paths give null.
+            return splitPath.ElementAtOrDefault(3);
         }
 
         private string GetFileName(string filePath)

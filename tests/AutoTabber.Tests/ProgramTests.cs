@@ -34,7 +34,7 @@ namespace AutoTabber.Tests
         }
 
         [Fact]
-        public void RunBacksUpEachViewAndWritesItsControlsDownEachColumn()
+        public void RunBacksUpEachViewAndWritesItAgainWithItsControlsDownEachColumn()
         {
             var project = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName(), "Project");
             var backup = Path.Combine(project, "..", "backup");
@@ -48,14 +48,23 @@ namespace AutoTabber.Tests
             Directory.CreateDirectory(Path.Combine(project, "Views"));
             File.WriteAllLines(Path.Combine(project, "Views", "CustomerView.xaml"), original);
             File.WriteAllLines(Path.Combine(project, "App.xaml"), original);
+            // A view whose own attribute line stands again in a control.
+            var order = new[] { "<UserControl x:Class=\"Demo.OrderView\"", "IsEnabled=\"True\"", "xmlns=\"x\">", "<Grid>",
+                "<CheckBox x:Name=\"Paid\"", "IsEnabled=\"True\"", "Grid.Row=\"1\" />", "<TextBox x:Name=\"Number\"",
+                "Grid.Row=\"0\" />", "</Grid>", "</UserControl>" };
+            Directory.CreateDirectory(Path.Combine(project, "Orders"));
+            File.WriteAllLines(Path.Combine(project, "Orders", "OrderView.xaml"), order);
 
             RunMain("-p", project, "-d", backup);
 
             Assert.Equal(original, File.ReadAllLines(Path.Combine(backup, "CustomerView.Original.xaml")));
-            Assert.Equal(new[] { "CustomerView.Original.xaml" }, Directory.GetFiles(backup).Select(Path.GetFileName));
+            Assert.Equal(new[] { "CustomerView.Original.xaml", "OrderView.Original.xaml" },
+                Directory.GetFiles(backup).Select(Path.GetFileName).Order());
             var ordered = head.Concat(Control("FirstName", 0, 0)).Concat(Control("Surname", 1, 0))
                 .Concat(Control("City", 0, 1)).Concat(tail);
-            Assert.Equal(ordered, File.ReadAllLines(Path.GetFullPath(@"D:\TEMP\OrderedXamlFiles\CustomerView.xaml")));
+            Assert.Equal(ordered, File.ReadAllLines(Path.Combine(project, "Views", "CustomerView.xaml")));
+            Assert.Equal(order.Take(4).Concat(order.Skip(7).Take(2)).Concat(order.Skip(4).Take(3)).Concat(order.Skip(9)),
+                File.ReadAllLines(Path.Combine(project, "Orders", "OrderView.xaml")));
         }
     }
 }
