@@ -16,7 +16,7 @@ namespace AutoTabber
         {
             NodeContent = nodeContent;
             Row = FindGridRow();
-            Column = FindColumnRow();
+            Column = FindGridColumn();
             RowColumnPair = new Tuple<int, int>(Row, Column);
             // The first line is taken as the control's opening tag text.
             ContentControl = NodeContent[0].Trim();
@@ -37,7 +37,7 @@ namespace AutoTabber
 
         #region Private Helpers
 
-        private int FindColumnRow()
+        private int FindGridColumn()
         {
             if (NodeContent == null) throw new NullReferenceException("Node is Empty.");
 
