@@ -20,7 +20,7 @@ namespace AutoTabber
         /// </summary>
         public Dictionary<Tuple<int, int>, List<string>> FindXamlNodes(IEnumerable<string> sourceContainerContent)
         {
-            var tempNodeHolder = false;
+            var collectingNode = false;
             var openTags = 0;
 
             var nodeContent = new List<string>();
@@ -29,17 +29,17 @@ namespace AutoTabber
             // The first line is the container's own open tag, which is not a control.
             foreach (var line in sourceContainerContent.Skip(1))
             {
-                if (!tempNodeHolder)
+                if (!collectingNode)
                     if (IsContentControlOpenTag(line))
                     {
                         nodeContent.Add(line);
                         openTags = CountOpenedLessClosedTags(line);
-                        tempNodeHolder = true;
+                        collectingNode = true;
 
                         continue;
                     }
 
-                if (tempNodeHolder)
+                if (collectingNode)
                 {
                     nodeContent.Add(line);
                     openTags += CountOpenedLessClosedTags(line);
@@ -58,7 +58,7 @@ namespace AutoTabber
                             xamlDictionary.Add(node.RowColumnPair, node.NodeContent);
 
                         nodeContent.Clear();
-                        tempNodeHolder = false;
+                        collectingNode = false;
                     }
                 }
             }
