@@ -56,8 +56,8 @@ namespace AutoTabber
             var xmlDocumentContainer = _containerBuilder.GetContentOfMainContainer(unorderedXamlContents).ToList();
 
 
-            var canvasOrderedList = ReorderTabOrder(xmlDocumentContainer);
-            ReplaceUnorderedCodeInExistingFile(unorderedXamlContents, xmlDocumentContainer, canvasOrderedList,
+            var orderedXaml = ReorderTabOrder(xmlDocumentContainer);
+            ReplaceUnorderedCodeInExistingFile(unorderedXamlContents, xmlDocumentContainer, orderedXaml,
                 viewFile);
 
             return new View(viewFile);
@@ -79,9 +79,7 @@ namespace AutoTabber
             var insertedContainerCode = InsertOrderedContainer(strippedXaml, orderedContent);
 
             // The view is written again in place; its original is kept in the backup folder.
-            var f = viewFile.FilePath;
-
-            File.WriteAllLines(f, insertedContainerCode);
+            File.WriteAllLines(viewFile.FilePath, insertedContainerCode);
         }
 
         private static List<string> ConcatOrderedXaml(List<List<string>> orderedXaml)
@@ -136,9 +134,9 @@ namespace AutoTabber
             return new List<string>(originalContent);
         }
 
-        private static List<string> ReadAllLinesInFile(View viewFiles)
+        private static List<string> ReadAllLinesInFile(View viewFile)
         {
-            var fileContents = File.ReadAllLines(viewFiles.FilePath).ToList();
+            var fileContents = File.ReadAllLines(viewFile.FilePath).ToList();
             // Blank lines are dropped here so later line matching and IndexOf lookups do not see
             // them.
             fileContents = fileContents.Where(s => !string.IsNullOrWhiteSpace(s)).ToList();
