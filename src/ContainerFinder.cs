@@ -24,19 +24,28 @@ namespace AutoTabber
         private static bool CheckAgainstDockPanelContainerOpenTagVariations(string line)
         {
             var openTags = DockPanelContainerTypes._openTagVariations.Select(x => x.Description).ToList();
-            return openTags.Any(x => x.Contains(line) || x.EndsWith(" ") && line.StartsWith(x));
+            return openTags.Any(x => MatchesOpenTag(x, line));
         }
 
         private static bool CheckAgainstStackPanelContainerOpenTagVariations(string line)
         {
             var openTags = StackPanelContainerTypes._openTagVariations.Select(x => x.Description).ToList();
-            return openTags.Any(x => x.Contains(line) || x.EndsWith(" ") && line.StartsWith(x));
+            return openTags.Any(x => MatchesOpenTag(x, line));
         }
 
         private static bool CheckAgainstGridContainerOpenTagVariations(string line)
         {
             var openTags = GridContainerTypes._openTagVariations.Select(x => x.Description).ToList();
-            return openTags.Any(x => x.Contains(line) || x.EndsWith(" ") && line.StartsWith(x));
+            return openTags.Any(x => MatchesOpenTag(x, line));
+        }
+
+        /// <summary>
+        /// True when the line is a substring of the variant, or starts with a variant that ends in
+        /// a space.
+        /// </summary>
+        private static bool MatchesOpenTag(string openTag, string line)
+        {
+            return openTag.Contains(line) || openTag.EndsWith(" ") && line.StartsWith(openTag);
         }
 
         /// <summary>
